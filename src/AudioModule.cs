@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+
+namespace AquaSynth.Dsl;
+
+/// <summary>
+/// Intervals are not range-checked here.
+/// </summary>
+public sealed record Repeat(float IntervalSeconds);
+
+
+/// <summary>
+/// Optional, dependency-aware additive spectral scaffold for NativeGenerative with Style: Pad.
+/// Pad remains a full Patch. This profile marks Pad partials/layers as the first-class spectral
+/// build graph without changing ordinary partial math or forcing users into bank syntax.
+/// </summary>
+public sealed record PadSpectrumProfile(
+    PadSpectrumMode Mode = PadSpectrumMode.Generic,
+    int Bandwidth = 500,
+    int BandwidthScale = 0,
+    PadHarmonicProfile? HarmonicProfile = null,
+    PadHarmonicPosition? HarmonicPosition = null)
+{
+    /// <summary>
+    /// Generic holds all defaults: Generic mode, bandwidth 500, scale 0.
+    /// </summary>
+    public static PadSpectrumProfile Generic { get; } = new();
+    /// <summary>
+    /// Redeclaring the positional parameter as a non-nullable property means a null argument is
+    /// replaced by this Gaussian default when the record is built, so readers never see null here.
+    /// </summary>
+    public PadHarmonicProfile HarmonicProfile { get; init; } = HarmonicProfile ?? new PadHarmonicProfile(
+        PadProfileBaseType.Gaussian, 80, 0, 0, 30, 127,
+        PadProfileAmplitudeType.Off, PadProfileAmplitudeMode.Sum, 80, 64, true, PadProfileHalf.Full);
+    /// <summary>
+    /// A null position argument becomes this Harmonic-type default when the record is built.
+    /// </summary>
+    public PadHarmonicPosition HarmonicPosition { get; init; } = HarmonicPosition ?? new PadHarmonicPosition(
+        PadHarmonicPositionType.Harmonic, 0, 0, 0);
+}
+
+/// <summary>
+/// Internal normalized model for bank-style NativeGenerative synthesis. IndependentHarmonicBank
+/// is currently the executable lowering mode: each bank owns root frequency, independent many-partial
+/// spread, local treatment, and an optional Pad spectral scaffold. It is not a resonator body and
+/// not an STFT magnitude envelope.
+/// </summary>
+public sealed record SpectralBank(
+    string LayerName,
+    float RootFrequencyHz,
+    float SpreadRatio,
+    IReadOnlyList<HarmonicPartial> Partials,
+    Voice Treatment,
+    PadSpectrumProfile? Profile = null)
+{
+    /// <summary>
+    /// A bank built without a profile gets the shared Generic instance instead of null.
+    /// </summary>
+    public PadSpectrumProfile Profile { get; init; } = Profile ?? PadSpectrumProfile.Generic;
+}
+
+/// <summary>
+/// Compact reusable recipe used by Patch/Inspect/reference scripts. ReferencePatch entries describe
+/// musical building blocks and reusable feature macros, not one-off sample imitations.
+/// </summary>
+public sealed record ReferencePatch(
+    string Id,
+    string Family,
+    string Name,
+    ReferenceSource Source,
+    IReadOnlyList<ReferenceFeature> Features,
+    IReadOnlyList<PatchParameter> Parameters,
+    string? AquaSynthScript = null);
