@@ -70,3 +70,83 @@ public sealed record ReferencePatch(
     IReadOnlyList<ReferenceFeature> Features,
     IReadOnlyList<PatchParameter> Parameters,
     string? AquaSynthScript = null);
+
+/// <summary>
+/// The build mode of a Pad spectral scaffold.
+/// </summary>
+public enum PadSpectrumMode
+{
+    Generic,
+}
+
+/// <summary>
+/// The shape of each Pad harmonic's bandwidth profile: base shape, its modulation, amplitude
+/// treatment and which half of the profile is used.
+/// </summary>
+public sealed record PadHarmonicProfile(
+    PadProfileBaseType BaseType,
+    int BaseWidth,
+    int FrequencyMultiplier,
+    int ModulatorStretch,
+    int ModulatorFrequency,
+    int Width,
+    PadProfileAmplitudeType AmplitudeType,
+    PadProfileAmplitudeMode AmplitudeMode,
+    int AmplitudeParameter1,
+    int AmplitudeParameter2,
+    bool AutoScale,
+    PadProfileHalf Half);
+
+public enum PadProfileBaseType
+{
+    Gaussian,
+}
+
+public enum PadProfileAmplitudeType
+{
+    Off,
+}
+
+public enum PadProfileAmplitudeMode
+{
+    Sum,
+}
+
+public enum PadProfileHalf
+{
+    Full,
+}
+
+/// <summary>
+/// Where a Pad scaffold places its partials relative to the harmonic series.
+/// </summary>
+public sealed record PadHarmonicPosition(
+    PadHarmonicPositionType Type,
+    int Parameter1,
+    int Parameter2,
+    int Parameter3);
+
+public enum PadHarmonicPositionType
+{
+    Harmonic,
+}
+
+/// <summary>
+/// One partial of a <see cref="SpectralBank"/>: its harmonic number and amplitude.
+/// </summary>
+public sealed record HarmonicPartial(int Harmonic, float Amplitude);
+
+/// <summary>
+/// Where a <see cref="ReferencePatch"/> recipe comes from.
+/// </summary>
+public sealed record ReferenceSource(string Name);
+
+/// <summary>
+/// One musical feature or macro that a <see cref="ReferencePatch"/> describes.
+/// </summary>
+public sealed record ReferenceFeature(string Name);
+
+/// <summary>
+/// One named parameter value of a <see cref="ReferencePatch"/>.
+/// </summary>
+public sealed record PatchParameter(string Name, float Value);

@@ -46,3 +46,21 @@ public sealed record Modulator(
 /// is retired in favour of the new one.</para>
 /// </summary>
 public sealed record ControlLane(string Name, Modulator Modulator);
+
+/// <summary>
+/// The parameter a <see cref="Modulator"/> drives.
+/// </summary>
+public enum ModTarget
+{
+    Formant1,
+    Formant2,
+    Formant3,
+}
+
+/// <summary>
+/// The shape of a <see cref="Modulator"/>'s output.
+/// </summary>
+public enum ModWaveform
+{
+    Sine,
+}

@@ -45,3 +45,16 @@ public sealed record FrequencyModulation(
     float Ratio = 1.0f,
     float Index = 0.0f,
     float IndexDecaySeconds = 0.0f);
+
+/// <summary>
+/// A four-stage envelope given as rates and the levels each stage moves to.
+/// </summary>
+public sealed record RateLevelEnvelope(
+    float Rate1,
+    float Rate2,
+    float Rate3,
+    float Rate4,
+    float Level1,
+    float Level2,
+    float Level3,
+    float Level4);

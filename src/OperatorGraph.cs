@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AquaSynth.Dsl;
 
 /// <summary>
@@ -88,3 +90,30 @@ public sealed record OperatorNode(
 /// <c>operator_graph_invalid</c>.</para>
 /// </summary>
 public sealed record OperatorEdge(int SourceId, int TargetId, float Index = 1.0f);
+
+/// <summary>
+/// A note: its frequency, its length and where it comes from.
+/// </summary>
+public sealed record Note(float FrequencyHz, float DurationSeconds, NoteSource Source);
+
+public enum NoteSource
+{
+    OneShot,
+}
+
+/// <summary>
+/// An attack-decay-sustain-release envelope.
+/// </summary>
+public sealed record Envelope(
+    float AttackSeconds,
+    float DecaySeconds,
+    float SustainLevel,
+    float ReleaseSeconds);
+
+/// <summary>
+/// One voice: its note, its operators (the Ops) and the modulation routing between them.
+/// </summary>
+public sealed record Voice(
+    Note Note,
+    IReadOnlyList<OperatorNode> Ops,
+    IReadOnlyList<OperatorEdge> Graph);
