@@ -37,7 +37,7 @@ public sealed record Formant(
 ///      produce vowel-shaped drone behind/around the harsh core, instead
 ///      of a flat-spectrum noise.
 ///
-/// The frame is <b>static per voice</b> in v0.1; morphing formants over time
+/// The frame is <b>static per voice</b>; morphing formants over time
 /// (e.g., F1: 730 → 800 Hz over the note) routes through a control lane.
 /// </summary>
 public sealed record FormantFrame(IReadOnlyList<Formant> Formants);

@@ -15,7 +15,7 @@ namespace AquaSynth.Dsl;
 ///   <c>NoiseMix = 0</c>              — bypasses (the source's noise lane is unaffected).
 ///   <c>Drive = 0</c>                 — soft-clip-only path: tanh saturation at drive=0
 ///                                     is the identity, so a zero-drive voice is a no-op bypass.
-///   <c>Fold = 0</c>                  — folder is a near-identity identity-in-disguise:
+///   <c>Fold = 0</c>                  — folder is the identity at zero:
 ///                                     foldBack(x, 0) = x. Bypassed for clarity.
 ///   <c>TremoloDepth = 0</c>          — amplitude multiplier is exactly 1; bypassed.
 ///   <c>FormantMix = 0</c>            — formant alpha zero, formant filter unused; bypassed.
